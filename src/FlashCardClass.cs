@@ -1,0 +1,78 @@
+using System;
+
+namespace vbFlashCards
+{
+
+    /// <summary>
+    /// Holds one card per session: two numbers and an operator string that Answer interprets.
+    /// </summary>
+    public class FlashCardClass
+    {
+        int mintFirstNumber;
+        int mintSecondNumber;
+        string mstrOp;
+        Random mrndNumber;
+        
+        public FlashCardClass()
+        {
+            mstrOp = "+";
+            mrndNumber = new Random();             
+        }
+        /// <summary>
+        /// Both bounds go to Random.Next, which includes Min and excludes Max; Max must not be
+        /// below Min or Next throws.
+        /// </summary>
+        public void Shuffle(int Min = 1, int Max = 12)
+        {
+            mintFirstNumber = mrndNumber.Next(Min, Max);
+            mintSecondNumber = mrndNumber.Next(Min, Max);
+        }       
+        /// <summary>
+        /// The number is boxed as object, so callers get it through ToString or string
+        /// concatenation.
+        /// </summary>
+        public object FirstNumber {
+            get { return mintFirstNumber; }
+        }        
+        public object SecondNumber {
+            get { return mintSecondNumber; }
+        }        
+        public string Operation {
+            get { return mstrOp; }
+            set { mstrOp = value; }
+        }
+        /// <summary>
+        /// Only "+", "x", "*" and "-" are computed; any other operator gives 0. Subtraction can go
+        /// negative, e.g. 3 - 8 gives -5.
+        /// </summary>
+        public int Answer()
+        {
+            int returnvalue = 0;
+            string s = mstrOp;
+            switch (s)
+            {
+                case string st when string.CompareOrdinal(st, "+") == 0:
+                    {
+                        // The checked context throws OverflowException instead of wrapping, which
+                        // can happen only if the numbers come from a wide range.
+                        returnvalue = checked(mintFirstNumber + mintSecondNumber);
+                        break;
+                    }
+
+                case string st when string.CompareOrdinal(st, "x") == 0 || string.CompareOrdinal(st, "*") == 0:
+                    {
+                        returnvalue = checked(mintFirstNumber * mintSecondNumber);
+                        break;
+                    }
+
+                case string st when string.CompareOrdinal(st, "-") == 0:
+                    {
+                        returnvalue = checked(mintFirstNumber - mintSecondNumber);
+                        break;
+                    }
+            }
+
+            return returnvalue;
+        }
+    }
+}
