@@ -19,13 +19,13 @@ namespace vbFlashCards
             mrndNumber = new Random();             
         }
         /// <summary>
-        /// Both bounds go to Random.Next, which includes Min and excludes Max; Max must not be
-        /// below Min or Next throws.
+        /// Both bounds are included, so Min and Max can both come up; Max must not be below Min
+        /// or Next throws.
         /// </summary>
         public void Shuffle(int Min = 1, int Max = 12)
         {
-            mintFirstNumber = mrndNumber.Next(Min, Max);
-            mintSecondNumber = mrndNumber.Next(Min, Max);
+            mintFirstNumber = mrndNumber.Next(Min, Max + 1);
+            mintSecondNumber = mrndNumber.Next(Min, Max + 1);
         }       
         /// <summary>
         /// The number is boxed as object, so callers get it through ToString or string

@@ -24,9 +24,10 @@ namespace vbFlashCards
 
 		public void Session_Start(Object Sender, EventArgs E)
 		{
-            // Each session gets its own card, so visitors never share numbers. A new card is not
-            // shuffled, so both numbers start at 0 with "+".
+            // Each session gets its own card, so visitors never share numbers. It is shuffled once,
+            // so the first card is drawn from the same range as every later one.
             FlashCardClass FlashCard = new FlashCardClass();            
+            FlashCard.Shuffle();
             // WebForm1.Page_Load reads this key and casts it, so the key name must match there.
             Session["FlashCard"] = FlashCard;
 		}

@@ -99,12 +99,11 @@ namespace vbFlashCards
         }
         private void txtAnswer_TextChanged(object sender, System.EventArgs e)
         {
-            // A non-numeric or empty entry makes the string-to-double conversion throw rather than
-            // count as a wrong answer.
-            if ((Microsoft.VisualBasic.CompilerServices.DoubleType.FromString(txtAnswer.Text) == FlashCard.Answer()))
+            // A non-numeric or empty entry counts as a wrong answer.
+            if (Microsoft.VisualBasic.Information.IsNumeric(txtAnswer.Text) && (Microsoft.VisualBasic.CompilerServices.DoubleType.FromString(txtAnswer.Text) == FlashCard.Answer()))
             {
                 lblFeedback.Text = "Correct!";
-                // Next excludes its upper bound, so 1 to 12 yields numbers 1 through 11.
+                // Shuffle includes both bounds, so 1 to 12 yields numbers 1 through 12.
                 FlashCard.Shuffle(1, 12);
                 RefreshDisplay();
                 // Clearing the box means the next typed answer counts as a change and raises
