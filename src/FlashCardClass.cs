@@ -48,8 +48,7 @@ namespace vbFlashCards
         public int Answer()
         {
             int returnvalue = 0;
-            string s = mstrOp;
-            switch (s)
+            switch (mstrOp)
             {
                 case string st when string.CompareOrdinal(st, "+") == 0:
                     {
