@@ -50,7 +50,7 @@ namespace vbFlashCards
             int returnvalue = 0;
             switch (mstrOp)
             {
-                case string st when string.CompareOrdinal(st, "+") == 0:
+                case "+":
                     {
                         // The checked context throws OverflowException instead of wrapping, which
                         // can happen only if the numbers come from a wide range.
@@ -58,13 +58,14 @@ namespace vbFlashCards
                         break;
                     }
 
-                case string st when string.CompareOrdinal(st, "x") == 0 || string.CompareOrdinal(st, "*") == 0:
+                case "x":
+                case "*":
                     {
                         returnvalue = checked(mintFirstNumber * mintSecondNumber);
                         break;
                     }
 
-                case string st when string.CompareOrdinal(st, "-") == 0:
+                case "-":
                     {
                         returnvalue = checked(mintFirstNumber - mintSecondNumber);
                         break;
